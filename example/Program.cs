@@ -53,10 +53,12 @@ namespace AlchemyProps.Example
 
             if (interactable != null)
             {
+                Humanoid player = new GameObject("Player").AddComponent<Humanoid>();
+
                 for (int i = 0; i < 2; i++)
                 {
                     Console.WriteLine("hover: " + placed.GetComponent<Hoverable>().GetHoverText().Replace("\n", " | "));
-                    interactable.Interact(new GameObject("Player").AddComponent<Humanoid>(), false, false);
+                    interactable.Interact(player, false, false);
                     Console.WriteLine("used, lights: " + string.Join(", ", placed.GetComponentsInChildren<Light>().Select(l => l.enabled ? "on" : "off")));
                 }
             }
