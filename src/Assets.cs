@@ -60,9 +60,7 @@ namespace AlchemyProps
         /// </summary>
         private static void LoadBooks()
         {
-            Dictionary<string, string> dict = books;
-
-            foreach (KeyValuePair<string, string> kvp in dict)
+            foreach (KeyValuePair<string, string> kvp in books)
             {
                 // The dictionary key is the prefab name inside the bundle. The value is used only
                 // as the English display name, so several prefabs can share one name, such as
@@ -107,9 +105,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict2 = bookPiles;
-
-            foreach (KeyValuePair<string, string> kvp in dict2)
+            foreach (KeyValuePair<string, string> kvp in bookPiles)
             {
                 BuildPiece bookPilePiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -138,9 +134,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict4 = paperStacks;
-
-            foreach (KeyValuePair<string, string> kvp in dict4)
+            foreach (KeyValuePair<string, string> kvp in paperStacks)
             {
                 BuildPiece paperStackPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -169,9 +163,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict6 = scrolls;
-
-            foreach (KeyValuePair<string, string> kvp in dict6)
+            foreach (KeyValuePair<string, string> kvp in scrolls)
             {
                 BuildPiece scrollPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -208,9 +200,7 @@ namespace AlchemyProps
         /// </summary>
         private static void LoadBottles()
         {
-            Dictionary<string, string> dict = bottles;
-
-            foreach (KeyValuePair<string, string> kvp in dict)
+            foreach (KeyValuePair<string, string> kvp in bottles)
             {
                 BuildPiece bottlePiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -242,9 +232,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict2 = cups;
-
-            foreach (KeyValuePair<string, string> kvp in dict2)
+            foreach (KeyValuePair<string, string> kvp in cups)
             {
                 BuildPiece cupPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -274,9 +262,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict4 = flasks;
-
-            foreach (KeyValuePair<string, string> kvp in dict4)
+            foreach (KeyValuePair<string, string> kvp in flasks)
             {
                 BuildPiece flaskPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -304,9 +290,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict6 = jars;
-
-            foreach (KeyValuePair<string, string> kvp in dict6)
+            foreach (KeyValuePair<string, string> kvp in jars)
             {
                 BuildPiece jarPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -334,9 +318,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict8 = potions;
-
-            foreach (KeyValuePair<string, string> kvp in dict8)
+            foreach (KeyValuePair<string, string> kvp in potions)
             {
                 BuildPiece potionPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -371,9 +353,7 @@ namespace AlchemyProps
         /// </summary>
         private static void LoadCandles()
         {
-            Dictionary<string, string> dict = candles;
-
-            foreach (KeyValuePair<string, string> kvp in dict)
+            foreach (KeyValuePair<string, string> kvp in candles)
             {
                 BuildPiece candlePiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -416,9 +396,7 @@ namespace AlchemyProps
         /// </summary>
         private static void LoadFurniture()
         {
-            Dictionary<string, string> dict = benches;
-
-            foreach (KeyValuePair<string, string> kvp in dict)
+            foreach (KeyValuePair<string, string> kvp in benches)
             {
                 BuildPiece benchPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -456,9 +434,7 @@ namespace AlchemyProps
             }
 
             // Rostrums cost 1 Wood and give no comfort.
-            Dictionary<string, string> dict2 = rostrums;
-
-            foreach (KeyValuePair<string, string> kvp in dict2)
+            foreach (KeyValuePair<string, string> kvp in rostrums)
             {
                 BuildPiece rostrumPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -487,9 +463,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict4 = chairs;
-
-            foreach (KeyValuePair<string, string> kvp in dict4)
+            foreach (KeyValuePair<string, string> kvp in chairs)
             {
                 BuildPiece chairPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -527,9 +501,7 @@ namespace AlchemyProps
 
             // Cupboards, including the preset and large preset variants, all cost 1 Wood
             // regardless of size.
-            Dictionary<string, string> dict6 = cupboards;
-
-            foreach (KeyValuePair<string, string> kvp in dict6)
+            foreach (KeyValuePair<string, string> kvp in cupboards)
             {
                 BuildPiece cupboardPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -558,9 +530,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict8 = drawers;
-
-            foreach (KeyValuePair<string, string> kvp in dict8)
+            foreach (KeyValuePair<string, string> kvp in drawers)
             {
                 BuildPiece drawerPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -590,9 +560,7 @@ namespace AlchemyProps
 
             // Shelves use Crouch rather than Admin, unlike the other large furniture in this
             // method.
-            Dictionary<string, string> dict10 = shelves;
-
-            foreach (KeyValuePair<string, string> kvp in dict10)
+            foreach (KeyValuePair<string, string> kvp in shelves)
             {
                 BuildPiece shelfPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -621,9 +589,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict12 = tables;
-
-            foreach (KeyValuePair<string, string> kvp in dict12)
+            foreach (KeyValuePair<string, string> kvp in tables)
             {
                 BuildPiece tablePiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -658,9 +624,7 @@ namespace AlchemyProps
 
             // Ladders cost 1 Wood. The number in each angled ladder's display name is only text
             // and sets no placement angle here.
-            Dictionary<string, string> dict14 = ladder;
-
-            foreach (KeyValuePair<string, string> kvp in dict14)
+            foreach (KeyValuePair<string, string> kvp in ladder)
             {
                 BuildPiece ladderPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -696,9 +660,7 @@ namespace AlchemyProps
         /// </summary>
         private static void LoadMisc()
         {
-            Dictionary<string, string> dict = props;
-
-            foreach (KeyValuePair<string, string> kvp in dict)
+            foreach (KeyValuePair<string, string> kvp in props)
             {
                 BuildPiece propPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -727,9 +689,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict2 = jugs;
-
-            foreach (KeyValuePair<string, string> kvp in dict2)
+            foreach (KeyValuePair<string, string> kvp in jugs)
             {
                 BuildPiece jugPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -758,9 +718,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict4 = stands;
-
-            foreach (KeyValuePair<string, string> kvp in dict4)
+            foreach (KeyValuePair<string, string> kvp in stands)
             {
                 BuildPiece standPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -790,9 +748,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict6 = barrels;
-
-            foreach (KeyValuePair<string, string> kvp in dict6)
+            foreach (KeyValuePair<string, string> kvp in barrels)
             {
                 BuildPiece barrelPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -822,9 +778,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict8 = buckets;
-
-            foreach (KeyValuePair<string, string> kvp in dict8)
+            foreach (KeyValuePair<string, string> kvp in buckets)
             {
                 BuildPiece bucketPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
@@ -853,9 +807,7 @@ namespace AlchemyProps
                 );
             }
 
-            Dictionary<string, string> dict10 = lighting;
-
-            foreach (KeyValuePair<string, string> kvp in dict10)
+            foreach (KeyValuePair<string, string> kvp in lighting)
             {
                 BuildPiece lightingPiece = new BuildPiece("alchemy_props", kvp.Key, "assets");
 
