@@ -41,15 +41,15 @@ namespace AlchemyProps
 
             // The material names must match assets inside the bundle exactly. LoadAsset returns
             // null for a name it cannot find, and that null is then handed to MaterialData.
-            MaterialData atlas_Furniture_01 = new MaterialData(
+            new MaterialData(
             assetBundle.LoadAsset<Material>("Atlas_Furniture_01"),
             MaterialReplacer.ShaderType.PieceShader);
 
-            MaterialData atlas_Props_01 = new MaterialData(
+            new MaterialData(
             assetBundle.LoadAsset<Material>("Atlas_Props_01"),
             MaterialReplacer.ShaderType.PieceShader);
 
-            MaterialData atlas_Props_02 = new MaterialData(
+            new MaterialData(
             assetBundle.LoadAsset<Material>("Atlas_Props_02"),
             MaterialReplacer.ShaderType.PieceShader);
         }
